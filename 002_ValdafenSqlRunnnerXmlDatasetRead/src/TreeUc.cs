@@ -1,0 +1,338 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraLayout;
+
+namespace Valdafen.SqlRunnner.XmlDatasetReader
+{
+    public partial class TreeUc : UserControl
+    {
+        private DataTree _tree;
+        private BindingSource _bindingSource1;
+        private class Pair
+        {
+            public string P1 { get; set; }
+            public string P2 { get; set; }
+        }
+
+        class MasterSlave
+        {
+            public MasterSlave()
+            {
+                DataList = new List<Pair>();
+            }
+            public List<Pair> DataList { get; private set; }
+        }
+
+        class DataNode
+        {
+            public DataNode(string anodeid)
+            {
+                ChildNodes = new List<DataNode>();
+                NodeId = anodeid;
+            }
+
+            public string NodeId { get; private set; }
+            public List<DataNode> ChildNodes { get; private set; }
+
+            /// <summary>
+            /// Depth-first search of descendants only; the node itself is not compared.
+            /// </summary>
+            public DataNode FindNode(string anodeid)
+            {
+                DataNode r = null;
+                foreach (DataNode dn in ChildNodes)
+                {
+                    if (dn.NodeId == anodeid) return dn;
+                    r = dn.FindNode(anodeid);
+                    if (r != null) return r;
+                }
+                return r;
+            }
+
+            public void AddChild(string anodeid)
+            {
+                var dn = new DataNode(anodeid);
+                ChildNodes.Add(dn);
+            }
+        }
+
+        class DataTree
+        {
+            public DataTree()
+            {
+                MainNode = new List<DataNode>();
+            }
+            public List<DataNode> MainNode { get; private set; }
+
+            private DataNode FindNode(string anodeid)
+            {
+                DataNode r = null;
+                foreach (var dn in MainNode)
+                {
+                    if (dn.NodeId == anodeid) return dn;
+                    r = dn.FindNode(anodeid);
+                    if (r != null) return r;
+                }
+                return r;
+            }
+
+            /// <summary>
+            /// Adds a child under the first node found with the parent key; an unknown parent key
+            /// starts a new root.
+            /// </summary>
+            public void AddNode(Pair row)
+            {
+                DataNode parent = FindNode(row.P1);
+                if (parent != null)
+                {
+                    var dn = parent.FindNode(row.P2);
+                    if (dn == null)
+                        parent.AddChild(row.P2);
+                } else
+                {
+                    var dn = new DataNode(row.P1);
+                    MainNode.Add(dn);
+                    dn.AddChild(row.P2);
+                }
+            }
+        }
+
+        public TreeUc()
+        {
+            InitializeComponent();
+            Felter = new List<string>();
+        }
+
+        private List<string> f;
+        public List<string> Felter { 
+            get { return f; } 
+            set { f = value; } }
+
+        private DataSet g;
+        public DataSet Data {
+            get { return g; } 
+            set { g = value; } }
+
+        public string Filter { get {
+            return _filter;
+        } 
+            set {
+            // Lets a filter be written with # for string quotes, e.g. Name = #x# becomes Name =
+            // 'x'. A null value throws here.
+            _filter = value.Replace("#", "'");
+            } }
+
+        public void Init()
+        {
+            // With fewer than two fields the combo boxes are left unfilled, so Show does nothing.
+            if (Felter.Count >= 2)
+            {
+                mastercb.Items.Clear();
+                slavecb.Items.Clear();
+                foreach (var str in Felter)
+                {
+                    mastercb.Items.Add(str);
+                    slavecb.Items.Add(str);
+                }
+                mastercb.Text = Felter[0];
+                slavecb.Text = Felter[1];
+            }
+            FillLayoutControl();
+            VisPaneler();
+        }
+
+        void Button1Click(object sender, EventArgs e)
+        {
+            if (mastercb.Text.Length <= 0) return;
+            if (slavecb.Text.Length <= 0) return;
+            // Master and slave must be different columns, or every row would be its own parent.
+            if (mastercb.Text.Equals(slavecb.Text)) return;
+            CreateTree();
+            ShowTree();
+        }
+
+        private void AddNode(TreeNode anode, DataNode adata)
+        {
+            var temp = anode == null ? datatree.Nodes.Add(adata.NodeId.ToString()) : anode.Nodes.Add(adata.NodeId.ToString()); 
+            temp.Tag = adata;
+            foreach (var dn in adata.ChildNodes)
+                AddNode(temp, dn);
+        }
+
+        void ShowTree()
+        {
+            datatree.Nodes.Clear();
+            if (_tree == null) return;
+            foreach (var dn in _tree.MainNode)
+                AddNode(null, dn);
+        }
+
+        void CreateTree()
+        {
+            var mastslav = new MasterSlave();
+
+            for (int i = 0; i <= _bindingSource1.Count - 1; i++)
+            {
+                // Moving Position also moves the bound field panel, so after building the tree it
+                // shows the last filtered row.
+                _bindingSource1.Position = i;
+                var dr = (DataRowView)_bindingSource1.Current;
+                // A missing column leaves the key as an empty string, which then groups under an
+                // empty-named node.
+                var blocked = "";
+                try
+                {
+                    blocked = dr[slavecb.Text].ToString();
+                }
+                catch
+                {
+                    // ignored
+                }
+                var blockedby = "";
+                try
+                {
+                    blockedby = dr[mastercb.Text].ToString();
+                }
+                catch
+                {
+                    // ignored
+                }
+                // Skips duplicate parent/child pairs, so each edge is stored once however many
+                // rows repeat it.
+                var find = mastslav.DataList.Where(c => c.P1 == blockedby && c.P2 == blocked).FirstOrDefault();
+                try
+                {
+                    if (find == null) mastslav.DataList.Add(new Pair
+                    {
+                        P1 = blockedby,
+                        P2 = blocked
+                    });
+                }
+                catch
+                {
+                    // ignored
+                }
+            }
+
+            if (mastslav.DataList.Count > 0)
+            {
+                _tree = new DataTree();
+                foreach (var row in mastslav.DataList)
+                {
+                    var r = row;
+                    // Pairs whose parent key never appears as a child key become roots; they are
+                    // added first so that later pairs can find their parents.
+                    var tempfind = mastslav.DataList.Where(c => c.P2 == r.P1).FirstOrDefault();
+                    if (tempfind == null)
+                    {
+                        _tree.AddNode(row);
+                    }
+                }
+                // When every pair's parent also appears as some child, as in a cycle A->B, B->A,
+                // no root is found, so the first pair is forced in as a root.
+                if (_tree.MainNode.Count <= 0) _tree.AddNode(mastslav.DataList[0]);
+
+                // Second pass adds the remaining pairs; a pair whose parent is not yet in the tree
+                // becomes an extra root instead of being dropped.
+                foreach (var row in mastslav.DataList)
+                {
+                    var r = row;
+                    var tempfind = mastslav.DataList.Where(c => c.P2 == r.P1).FirstOrDefault();
+                    if (tempfind != null)
+                    {
+                        _tree.AddNode(row);
+                    }
+                }
+            }
+        }
+
+        void FillLayoutControl()
+        {
+            layoutControl1.Controls.Clear();
+            layoutControl1.Root.Clear();
+            layoutControl1.HiddenItems.Clear();
+            layoutControl1.Items.Clear();
+            var i = 0;
+
+            // The dataset must contain a table named "Table"; Data must be set before Init is
+            // called.
+            _bindingSource1 = new BindingSource(Data, "Table");
+            _bindingSource1.Filter = Filter;
+            foreach (DataColumn dc in Data.Tables["Table"].Columns)
+            {
+                var dcName = dc.ColumnName;
+                i++;
+                var item1 = new LayoutControlItem { Name = dcName };
+                var newitem = item1;
+                // Only the first ten columns are placed in the layout; the rest go to hidden
+                // items, where the user can bring them back through customization.
+                if (i > 10)
+                    layoutControl1.HiddenItems.AddRange(new BaseLayoutItem[] { newitem });
+                else
+                    newitem.Parent = layoutControl1.Root;
+                
+                var ctrl = new RichTextBox
+                {
+                    Name = dcName,
+                    Tag = dcName,
+                    BackColor = System.Drawing.SystemColors.Window
+                };
+                ctrl.DataBindings.Add("Text", _bindingSource1, dcName);
+                ctrl.Multiline = true;
+                ctrl.ScrollBars = RichTextBoxScrollBars.Both;
+                newitem.Control = ctrl;
+                newitem.Text = dcName;
+            }
+        }
+
+        void ShowSelected()
+        {
+            // The row lookup is skipped while the field panel is hidden, so reopening it does not
+            // follow the current selection until another node is selected.
+            if (!datagb.Visible) return;
+            SuspendLayout();
+            try
+            {
+                if (datatree.SelectedNode == null) return;
+                _bindingSource1.MoveFirst();
+                var tocurrent = datatree.SelectedNode.Text;
+                var checkfield = mastercb.Text;
+                // A node with no children is matched on the slave column and any other node on the
+                // master column, because leaves exist only as child keys.
+                if (datatree.SelectedNode.Nodes.Count <= 0)
+                    checkfield = slavecb.Text;
+                // Stops on the last row even without a match, so an unmatched node leaves the
+                // panel showing the final filtered row.
+                while (_bindingSource1.Position < (_bindingSource1.Count - 1) && (((DataRowView)_bindingSource1.Current).Row[checkfield].ToString() != tocurrent))
+                {
+                    _bindingSource1.MoveNext();
+                }
+            }
+            finally
+            {
+                ResumeLayout();
+            }
+        }
+
+        void DatatreeAfterSelect(object sender, TreeViewEventArgs e)
+        {
+            ShowSelected();
+        }
+
+        void VisPaneler()
+        {
+            datagb.Visible = visfeltchk.Checked;
+            treegb.Dock = datagb.Visible ? DockStyle.Left : DockStyle.Fill;
+        }
+
+        void VisfeltchkCheckedChanged(object sender, EventArgs e)
+        {
+            VisPaneler();
+        }
+
+        private string _filter = "";
+    }
+}
