@@ -20,7 +20,7 @@ namespace SqlRunner
                 _Parameters.Add(uc);
                 parameterpanel.Controls.Add(uc);
             }
-            ClientSize = new System.Drawing.Size(ClientSize.Width, Math.Min(_Parameters.Count * 30, 500) + buttonpanel.Height + 10);
+            ClientSize = new System.Drawing.Size(ClientSize.Width, Math.Min(_Parameters.Count * 32, 480) + buttonpanel.Height + 10);
         }
 
         private void OkbtnClick(object sender, EventArgs e)
@@ -30,10 +30,10 @@ namespace SqlRunner
                 foreach (ParameterUc uc in _Parameters)
                     uc.Commit();
             }
-            catch (FormatException ex)
+            catch (FormatException)
             {
                 // A 'dato' value that is not a date keeps the dialog open.
-                fejllbl.Text = ex.Message;
+                fejllbl.Text = "Ugyldig dato";
                 return;
             }
             DialogResult = DialogResult.OK;

@@ -283,7 +283,7 @@ namespace SQLrunner
                             // Execute the command.
                             if (ResultInXml)
                             {
-                                using (SqlDataAdapter da = new SqlDataAdapter(SQLstr, conn))
+                                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                                 using (DataSet ds = new DataSet())
                                 {
                                     da.Fill(ds);
