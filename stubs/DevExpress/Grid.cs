@@ -41,6 +41,7 @@ namespace DevExpress.XtraGrid
     public class GridControl : DataGridView
     {
         private BaseView _MainView;
+        private DataGridViewColumn _Dragged;
 
         public GridControl()
         {
@@ -64,6 +65,33 @@ namespace DevExpress.XtraGrid
                 _MainView = value;
                 value.GridControl = this;
             }
+        }
+
+        /// <summary>
+        /// Mono's DataGridView ignores DisplayIndex on bound columns, so a column moves by its
+        /// place in Columns; dragging a column header onto another moves it there.
+        /// </summary>
+        internal void MoveColumn(DataGridViewColumn column, int index)
+        {
+            Columns.Remove(column);
+            Columns.Insert(Math.Min(index, Columns.Count), column);
+            foreach (DataGridViewColumn c in Columns) c.DisplayIndex = c.Index;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            _Dragged = hit.Type == DataGridViewHitTestType.ColumnHeader ? Columns[hit.ColumnIndex] : null;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (_Dragged != null && hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex != _Dragged.Index)
+                MoveColumn(_Dragged, hit.ColumnIndex);
+            _Dragged = null;
         }
     }
 
@@ -113,11 +141,11 @@ namespace DevExpress.XtraGrid.Columns
 
         public int VisibleIndex
         {
-            get { return !Visible ? -1 : Column.DataGridView != null ? Column.DisplayIndex : _VisibleIndex; }
+            get { return !Visible ? -1 : Column.DataGridView != null ? Column.Index : _VisibleIndex; }
             set
             {
                 _VisibleIndex = value;
-                if (Column.DataGridView != null && value >= 0) Column.DisplayIndex = value;
+                if (Column.DataGridView != null && value >= 0) ((GridControl)Column.DataGridView).MoveColumn(Column, value);
             }
         }
     }
@@ -220,14 +248,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridControl.AllowUserToResizeRows = OptionsCustomization.AllowRowSizing;
             GridControl.DefaultCellStyle.WrapMode = OptionsView.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.False;
             GridControl.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
-            if (!Columns.Select(c => c.Column).SequenceEqual(GridControl.Columns.Cast<DataGridViewColumn>()))
+            if (GridControl.Columns.Count != Columns.Count || Columns.Any(c => c.Column.DataGridView != GridControl))
             {
                 // Visible columns in VisibleIndex order, hidden ones after them.
-                List<GridColumn> ordered = Columns.OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).ToList();
                 GridControl.Columns.Clear();
-                GridControl.Columns.AddRange(Columns.Select(c => c.Column).ToArray());
-                for (int i = 0; i < ordered.Count; i++)
-                    ordered[i].Column.DisplayIndex = i;
+                GridControl.Columns.AddRange(Columns.OrderBy(c => c.VisibleIndex < 0 ? int.MaxValue : c.VisibleIndex).Select(c => c.Column).ToArray());
             }
         }
     }

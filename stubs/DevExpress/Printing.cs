@@ -66,7 +66,7 @@ namespace DevExpress.XtraPrinting
         public void CreateDocument()
         {
             var grid = (GridControl)Component;
-            List<DataGridViewColumn> columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            List<DataGridViewColumn> columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
             _Rows = new List<string[]> { columns.Select(c => c.HeaderText).ToArray() };
             foreach (DataGridViewRow row in grid.Rows)
                 _Rows.Add(columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue)).ToArray());
@@ -78,7 +78,7 @@ namespace DevExpress.XtraPrinting
         public void ShowPreviewDialog()
         {
             using (PrintDocument document = Document())
-            using (var dialog = new PrintPreviewDialog { Document = document })
+            using (var dialog = new PrintPreviewDialog { Document = document, Width = 800, Height = 600 })
                 dialog.ShowDialog();
         }
 
@@ -112,9 +112,9 @@ namespace DevExpress.XtraPrinting
             float y = bounds.Top;
             using (var font = new Font(FontFamily.GenericSansSerif, 8f))
             using (var bold = new Font(font, FontStyle.Bold))
-            using (var format = new StringFormat { Trimming = StringTrimming.EllipsisCharacter })
+            // Under Mono, text clipped to its cell on a printer page is not printed at all.
+            using (var format = new StringFormat(_Wrap ? StringFormatFlags.NoClip : StringFormatFlags.NoClip | StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter })
             {
-                if (!_Wrap) format.FormatFlags = StringFormatFlags.NoWrap;
                 y += PrintRow(e.Graphics, _Rows[0], bold, format, bounds.Left, y, scale);
                 while (_NextRow < _Rows.Count)
                 {
