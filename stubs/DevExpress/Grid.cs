@@ -48,7 +48,6 @@ namespace DevExpress.XtraGrid
             AutoGenerateColumns = false;
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
-            AllowUserToOrderColumns = true;
             ViewCollection = new List<BaseView>();
             LookAndFeel = new LookAndFeel.UserLookAndFeel();
         }
