@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -64,6 +65,14 @@ namespace Tests
                 Assert.True(process.WaitForExit(120000), "SqlRunner.exe did not end");
                 return Tuple.Create(process.ExitCode, stdout, stderr.Result);
             }
+        }
+
+        /// <summary>
+        /// A designer control by its Name.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
         }
 
         public string Scalar(string database, string sql)

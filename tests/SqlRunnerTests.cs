@@ -18,11 +18,6 @@ namespace Tests
             _Fixture = fixture;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void NoUiRunsNamedStepsAndEndsWithZero()
         {
@@ -129,11 +124,11 @@ namespace Tests
             using (var form = new MainForm { Params = new Params(new[] { script }) })
             {
                 form.Show();
-                Assert.Equal(_Fixture.ServerName, Find<TextBox>(form, "servertb").Text);
-                Assert.Equal("window", Find<TextBox>(form, "databasetb").Text);
-                Assert.Equal(SqlRunnerFixture.User, Find<TextBox>(form, "usertb").Text);
-                Assert.Equal(SqlRunnerFixture.Password, Find<TextBox>(form, "passwordtb").Text);
-                Assert.Equal("SELECT 1;\n", Find<TextBox>(form, "sqltb").Text);
+                Assert.Equal(_Fixture.ServerName, SqlRunnerFixture.Find<TextBox>(form, "servertb").Text);
+                Assert.Equal("window", SqlRunnerFixture.Find<TextBox>(form, "databasetb").Text);
+                Assert.Equal(SqlRunnerFixture.User, SqlRunnerFixture.Find<TextBox>(form, "usertb").Text);
+                Assert.Equal(SqlRunnerFixture.Password, SqlRunnerFixture.Find<TextBox>(form, "passwordtb").Text);
+                Assert.Equal("SELECT 1;\n", SqlRunnerFixture.Find<TextBox>(form, "sqltb").Text);
             }
         }
 
@@ -143,16 +138,16 @@ namespace Tests
             using (var form = new MainForm { Params = new Params(new string[0]) })
             {
                 form.Show();
-                Assert.Equal("", Find<TextBox>(form, "servertb").Text);
-                Find<TextBox>(form, "servertb").Text = _Fixture.ServerName;
-                Find<TextBox>(form, "databasetb").Text = "typed";
-                Find<TextBox>(form, "usertb").Text = SqlRunnerFixture.User;
-                Find<TextBox>(form, "passwordtb").Text = SqlRunnerFixture.Password;
-                Find<TextBox>(form, "sqltb").Text = Table + "INSERT INTO Users (Name) VALUES ('Typed');";
+                Assert.Equal("", SqlRunnerFixture.Find<TextBox>(form, "servertb").Text);
+                SqlRunnerFixture.Find<TextBox>(form, "servertb").Text = _Fixture.ServerName;
+                SqlRunnerFixture.Find<TextBox>(form, "databasetb").Text = "typed";
+                SqlRunnerFixture.Find<TextBox>(form, "usertb").Text = SqlRunnerFixture.User;
+                SqlRunnerFixture.Find<TextBox>(form, "passwordtb").Text = SqlRunnerFixture.Password;
+                SqlRunnerFixture.Find<TextBox>(form, "sqltb").Text = Table + "INSERT INTO Users (Name) VALUES ('Typed');";
 
-                Find<Button>(form, "runbtn").PerformClick();
+                SqlRunnerFixture.Find<Button>(form, "runbtn").PerformClick();
 
-                Assert.Contains("Command completed succesfully", Find<TextBox>(form, "logtb").Text);
+                Assert.Contains("Command completed succesfully", SqlRunnerFixture.Find<TextBox>(form, "logtb").Text);
                 Assert.Equal(0, form.ExitCode);
             }
             Assert.Equal("Typed", _Fixture.Scalar("typed", "SELECT Name FROM Users"));
@@ -173,12 +168,12 @@ namespace Tests
                     timer.Stop();
                     if (values == null)
                     {
-                        Find<Button>(dialog, "cancelbtn").PerformClick();
+                        SqlRunnerFixture.Find<Button>(dialog, "cancelbtn").PerformClick();
                         return;
                     }
                     TextBox[] boxes = dialog.Controls.Find("valuetb", true).Cast<TextBox>().ToArray();
                     for (int i = 0; i < values.Length; i++) boxes[i].Text = values[i];
-                    Find<Button>(dialog, "okbtn").PerformClick();
+                    SqlRunnerFixture.Find<Button>(dialog, "okbtn").PerformClick();
                     if (afterOk != null) afterOk(dialog);
                 };
                 timer.Start();
@@ -195,10 +190,10 @@ namespace Tests
             // A 'dato' that is not a date keeps the dialog open with a message.
             Assert.True(ExecuteAnswering(db, new[] { "O'Neil", "42", "no date" }, dialog =>
             {
-                message = Find<Label>(dialog, "fejllbl").Text;
+                message = SqlRunnerFixture.Find<Label>(dialog, "fejllbl").Text;
                 Assert.True(dialog.Visible);
-                Find<TextBox>(dialog.Controls.Find("valuetb", true)[2].Parent, "valuetb").Text = "2026-03-04 13:45";
-                Find<Button>(dialog, "okbtn").PerformClick();
+                dialog.Controls.Find("valuetb", true)[2].Text = "2026-03-04 13:45";
+                SqlRunnerFixture.Find<Button>(dialog, "okbtn").PerformClick();
             }));
 
             Assert.NotEqual("", message);

@@ -21,11 +21,6 @@ namespace Tests
             _Fixture = fixture;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         private static MainForm Open(string file)
         {
             var form = new MainForm();
@@ -58,7 +53,7 @@ namespace Tests
         {
             using (MainForm form = Open(SqlRunnerResult()))
             {
-                Assert.Equal(new[] { new[] { "Id", "Name" }, new[] { "1", "Anna" }, new[] { "2", "Bo" } }, Shown(Find<GridControl>(form, "dataGC")));
+                Assert.Equal(new[] { new[] { "Id", "Name" }, new[] { "1", "Anna" }, new[] { "2", "Bo" } }, Shown(SqlRunnerFixture.Find<GridControl>(form, "dataGC")));
             }
         }
 
@@ -82,13 +77,13 @@ namespace Tests
 
         private static TreeView ShowTree(MainForm form)
         {
-            Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            Find<CheckBox>(form, "visfeltchk").Checked = true;
-            Find<ComboBox>(form, "mastercb").Text = "Chef";
-            Find<ComboBox>(form, "slavecb").Text = "Ansat";
-            Find<Button>(form, "button1").PerformClick();
+            SqlRunnerFixture.Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            SqlRunnerFixture.Find<CheckBox>(form, "visfeltchk").Checked = true;
+            SqlRunnerFixture.Find<ComboBox>(form, "mastercb").Text = "Chef";
+            SqlRunnerFixture.Find<ComboBox>(form, "slavecb").Text = "Ansat";
+            SqlRunnerFixture.Find<Button>(form, "button1").PerformClick();
             Application.DoEvents();
-            return Find<TreeView>(form, "datatree");
+            return SqlRunnerFixture.Find<TreeView>(form, "datatree");
         }
 
         [Fact]
@@ -101,9 +96,9 @@ namespace Tests
 
                 // A leaf is found on the slave column, any other node on the master column.
                 tree.SelectedNode = tree.Nodes[0].Nodes[1];
-                Assert.Equal("AD", Find<RichTextBox>(form, "Info").Text);
+                Assert.Equal("AD", SqlRunnerFixture.Find<RichTextBox>(form, "Info").Text);
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
-                Assert.Equal("BC", Find<RichTextBox>(form, "Info").Text);
+                Assert.Equal("BC", SqlRunnerFixture.Find<RichTextBox>(form, "Info").Text);
             }
         }
 
@@ -121,7 +116,7 @@ namespace Tests
         {
             using (MainForm form = Open(TreeFile("AB", "BC", "AD")))
             {
-                TextBox filter = Find<TextBox>(form, "filtertb");
+                TextBox filter = SqlRunnerFixture.Find<TextBox>(form, "filtertb");
                 ShowTree(form);
                 filter.Text = "Chef = #A#";
                 // SendKeys reaches no window under Mono here, so the key press is raised directly.
@@ -138,24 +133,24 @@ namespace Tests
             string input = SqlRunnerResult();
             using (MainForm form = Open(input))
             {
-                var grid = Find<GridControl>(form, "dataGC");
+                var grid = SqlRunnerFixture.Find<GridControl>(form, "dataGC");
                 var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 view.Columns[1].VisibleIndex = 0;
                 view.Columns[1].Width = 150;
-                Find<ComboBox>(form, "opscb").Text = name;
-                Find<Button>(form, "savebtn").PerformClick();
+                SqlRunnerFixture.Find<ComboBox>(form, "opscb").Text = name;
+                SqlRunnerFixture.Find<Button>(form, "savebtn").PerformClick();
                 Assert.True(File.Exists(file));
 
                 view.Columns[0].VisibleIndex = 0;
                 view.Columns[1].Width = 60;
-                Find<Button>(form, "choosebtn").PerformClick();
+                SqlRunnerFixture.Find<Button>(form, "choosebtn").PerformClick();
                 Assert.Equal(new[] { "Name", "Id" }, Shown(grid)[0]);
                 Assert.Equal(150, view.Columns[1].Width);
             }
 
             using (MainForm form = Open(input))
             {
-                var names = Find<ComboBox>(form, "opscb");
+                var names = SqlRunnerFixture.Find<ComboBox>(form, "opscb");
                 Assert.Contains(name, names.Items.Cast<string>());
                 names.Text = name;
                 using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
@@ -167,7 +162,7 @@ namespace Tests
                         if (question != null) question.DialogResult = DialogResult.OK;
                     };
                     timer.Start();
-                    Find<Button>(form, "deletebtn").PerformClick();
+                    SqlRunnerFixture.Find<Button>(form, "deletebtn").PerformClick();
                 }
                 Assert.False(File.Exists(file));
                 Assert.DoesNotContain(name, names.Items.Cast<string>());
@@ -181,7 +176,7 @@ namespace Tests
             DateTime started = DateTime.Now.AddSeconds(-1);
             using (MainForm form = Open(SqlRunnerResult()))
             {
-                Find<Button>(form, "udskrivbtn").PerformClick();
+                SqlRunnerFixture.Find<Button>(form, "udskrivbtn").PerformClick();
             }
 
             // The CUPS PDF printer writes the job into ~/PDF.

@@ -115,12 +115,15 @@ namespace DevExpress.XtraPrinting
             // Under Mono, text clipped to its cell on a printer page is not printed at all.
             using (var format = new StringFormat(_Wrap ? StringFormatFlags.NoClip : StringFormatFlags.NoClip | StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter })
             {
-                y += PrintRow(e.Graphics, _Rows[0], bold, format, bounds.Left, y, scale);
+                float height = RowHeight(e.Graphics, _Rows[0], bold, format, scale);
+                PrintRow(e.Graphics, _Rows[0], bold, format, bounds.Left, y, height, scale);
+                y += height;
                 while (_NextRow < _Rows.Count)
                 {
-                    float height = RowHeight(e.Graphics, _Rows[_NextRow], font, format, scale);
+                    height = RowHeight(e.Graphics, _Rows[_NextRow], font, format, scale);
                     if (y + height > bounds.Bottom && y > bounds.Top + height) break;
-                    y += PrintRow(e.Graphics, _Rows[_NextRow++], font, format, bounds.Left, y, scale);
+                    PrintRow(e.Graphics, _Rows[_NextRow++], font, format, bounds.Left, y, height, scale);
+                    y += height;
                 }
             }
             e.HasMorePages = _NextRow < _Rows.Count;
@@ -134,15 +137,13 @@ namespace DevExpress.XtraPrinting
             return height + 2;
         }
 
-        private float PrintRow(Graphics g, string[] cells, Font font, StringFormat format, float x, float y, float scale)
+        private void PrintRow(Graphics g, string[] cells, Font font, StringFormat format, float x, float y, float height, float scale)
         {
-            float height = RowHeight(g, cells, font, format, scale);
             for (int i = 0; i < cells.Length; i++)
             {
                 g.DrawString(cells[i], font, Brushes.Black, new RectangleF(x, y, _Widths[i] * scale, height), format);
                 x += _Widths[i] * scale;
             }
-            return height;
         }
     }
 }
