@@ -35,14 +35,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// A script file; flags are further Connection attributes such as StopOnError="True".
+        /// A script file without the Additional attribute; flags are further Connection
+        /// attributes such as StopOnError="True".
         /// </summary>
         public string Script(string database, string sql, string flags = "", string password = Password)
         {
             string encrypted = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.LocalMachine));
             string file = Path.Combine(_Dir, database + "-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<SQLrunner>\n  <Connection Server=\"" + ServerName + "\" Database=\"" + database
-                + "\" Trusted=\"False\" DBUser=\"" + User + "\" DBPassword=\"" + encrypted + "\" Additional=\"\" " + flags + " />\n  <SQL><![CDATA[" + sql + "]]></SQL>\n</SQLrunner>\n");
+                + "\" Trusted=\"False\" DBUser=\"" + User + "\" DBPassword=\"" + encrypted + "\" " + flags + " />\n  <SQL><![CDATA[" + sql + "]]></SQL>\n</SQLrunner>\n");
             return file;
         }
 

@@ -139,7 +139,7 @@ namespace SQLrunner
             string connStr = "Data Source=¤1;Initial Catalog=¤2;User ID=¤3;Password=¤4;Pooling='false'";
             if (aUser.Equals("Trusted")) connStr = "Data Source=¤1;Initial Catalog=¤2;Trusted_Connection=Yes;Pooling='false'";
 
-            if (add.Length > 0) connStr += ";"+add;
+            if (!String.IsNullOrEmpty(add)) connStr += ";"+add;
 
             if (connStr.Length > 0)
             {
