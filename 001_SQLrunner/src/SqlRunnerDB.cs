@@ -210,8 +210,9 @@ namespace SQLrunner
                 else
                     return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AddText("Error: " + ex.Message);
                 return false;
             }
         }
