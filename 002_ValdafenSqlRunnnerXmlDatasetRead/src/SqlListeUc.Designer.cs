@@ -66,7 +66,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             // gridColumn1
             // 
             this.gridColumn1.Caption = "gridColumn1";
-            this.gridColumn1.DisplayFormat.FormatString = "hh:mm";
+            this.gridColumn1.DisplayFormat.FormatString = "HH:mm";
             this.gridColumn1.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             this.gridColumn1.Name = "gridColumn1";
             this.gridColumn1.Visible = true;
