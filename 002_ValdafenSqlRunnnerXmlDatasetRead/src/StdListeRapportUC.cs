@@ -7,7 +7,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
     {
         /// <summary>
         /// Created on first button use and bound to the SqlListe set at that moment; assigning
-        /// another SqlListe later does not rebuild it.
+        /// another SqlListe drops it, so the next use binds that one.
         /// </summary>
         private StdListeRapport _StdListeRapport;
 
@@ -42,7 +42,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
         public SqlListeUc SqlListe
         {
             get { return sqlListe; }
-            set { sqlListe = value; }
+            set { sqlListe = value; _StdListeRapport = null; }
         }
         private void Ensurestdlstrap()
         {
