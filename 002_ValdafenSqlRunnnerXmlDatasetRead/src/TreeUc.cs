@@ -150,6 +150,9 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             if (slavecb.Text.Length <= 0) return;
             // Master and slave must be different columns, or every row would be its own parent.
             if (mastercb.Text.Equals(slavecb.Text)) return;
+            // Both must be columns of the data shown; the combo boxes keep the last file's fields
+            // when Init gets fewer than two.
+            if (!Felter.Contains(mastercb.Text) || !Felter.Contains(slavecb.Text)) return;
             CreateTree();
             ShowTree();
         }
@@ -180,8 +183,8 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
                 // shows the last filtered row.
                 _bindingSource1.Position = i;
                 var dr = (DataRowView)_bindingSource1.Current;
-                // A missing column leaves the key as an empty string, which then groups under an
-                // empty-named node.
+                // Button1Click lets only columns of Felter through; a key that cannot be read is
+                // left as an empty string.
                 var blocked = "";
                 try
                 {
@@ -304,6 +307,8 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
                 // master column, because leaves exist only as child keys.
                 if (datatree.SelectedNode.Nodes.Count <= 0)
                     checkfield = slavecb.Text;
+                // A tree left from a file with other columns matches nothing here.
+                if (!Felter.Contains(checkfield)) return;
                 // Stops on the last row even without a match, so an unmatched node leaves the
                 // panel showing the final filtered row.
                 while (_bindingSource1.Position < (_bindingSource1.Count - 1) && (((DataRowView)_bindingSource1.Current).Row[checkfield].ToString() != tocurrent))
