@@ -29,8 +29,8 @@ namespace SQLrunner
         public string Sql { get; set; }
         public System.Text.StringBuilder Messages { get; set; }
         public bool Writetoeventlog { get; set; }
-        bool Stoponeror { get; set; }
-        bool Usetransaction { get; set; }
+        bool StopOnError { get; set; }
+        bool UseTransaction { get; set; }
         bool ResultInXml { get; set; }
         bool SchemaDefinXml { get; set; }
         string RunSql = "";
@@ -89,10 +89,10 @@ namespace SQLrunner
                             if (String.IsNullOrEmpty(Dbpassword)) Dbpassword = Security.Decrypt(attr.Value);
                             break;
                         case "StopOnError":
-                            Stoponeror = Convert.ToBoolean(attr.Value);
+                            StopOnError = Convert.ToBoolean(attr.Value);
                             break;
                         case "UseTransaction":
-                            Usetransaction = Convert.ToBoolean(attr.Value);
+                            UseTransaction = Convert.ToBoolean(attr.Value);
                             break;
                         case "ResultInXml":
                             ResultInXml = Convert.ToBoolean(attr.Value);
@@ -181,7 +181,7 @@ namespace SQLrunner
                         string part1 = item.Substring(0, asp);
                         string part2 = item.Substring(asp, item.Length - asp);
 
-                        string[] parts = part1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries); ;
+                        string[] parts = part1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                         string org = part1;
                         if (parts.Length > 0) org = parts[parts.Length - 1];
@@ -241,7 +241,6 @@ namespace SQLrunner
                 foreach (string item in terms)
                 {
                     name = "SQL " + (counter++);
-                    string SQLstr = item;
 
                     #region search for --name--
                     if (item.IndexOf("--name--") >= 0)
@@ -269,18 +268,17 @@ namespace SQLrunner
                     {
                         conn.ConnectionString = ConnectionString;
                         conn.Open();
-                        SqlCommand cmd;
-                        cmd = new SqlCommand();
+                        SqlCommand cmd = new SqlCommand();
                         cmd.Connection = conn;
-                        cmd.CommandText = SQLstr;
+                        cmd.CommandText = item;
 
                         // Start a local transaction.
                         SqlTransaction sqlTran = null;
-                        if (Usetransaction) sqlTran = conn.BeginTransaction();
+                        if (UseTransaction) sqlTran = conn.BeginTransaction();
                         // Enlist a command in the current transaction.
                         try
                         {
-                            if (Usetransaction) cmd.Transaction = sqlTran;
+                            if (UseTransaction) cmd.Transaction = sqlTran;
                             // Execute the command.
                             if (ResultInXml)
                             {
@@ -296,18 +294,18 @@ namespace SQLrunner
                             }
                             else
                                 cmd.ExecuteNonQuery();
-                            if (Usetransaction && sqlTran != null) sqlTran.Commit();
+                            if (UseTransaction && sqlTran != null) sqlTran.Commit();
                             AddText("Command completed succesfully");
                             WriteToEventLog("SQL execution: "+Environment.NewLine+"Name : "+name+Environment.NewLine+"Command completed succesfully", EventLogEntryType.Information);
                        }
                         catch (Exception ex)
                         {
-                            if (Usetransaction && sqlTran!=null) sqlTran.Rollback();
+                            if (UseTransaction && sqlTran!=null) sqlTran.Rollback();
                             AddText("Error: "+ex.Message);
                             WriteToEventLog("SQL execution failed:"+Environment.NewLine+"Name : " + name + Environment.NewLine + ex.Message, EventLogEntryType.Error);
                             // With StopOnError off, a failed step is only logged, the next step
                             // runs, and Execute still returns true.
-                            if (Stoponeror) return false;
+                            if (StopOnError) return false;
                         }
                         finally
                         {
@@ -335,8 +333,7 @@ namespace SQLrunner
                 conn.ConnectionString = ConnectionString;
                 conn.Open();
 
-                SqlCommand cmd;
-                cmd = new SqlCommand();
+                SqlCommand cmd = new SqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandText = "DBCC CHECKCONSTRAINTS WITH ALL_CONSTRAINTS";
 
