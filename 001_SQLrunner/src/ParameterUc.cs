@@ -69,12 +69,12 @@ namespace SqlRunner
             if ( fra ) sTid=" 00:00:00.000";
             else       sTid=" 23:59:59.000";
 
-            string aStr=aDato.Month.ToString();
-            if (aStr.Length==1) aStr="0"+aStr;
+            string monthStr=aDato.Month.ToString();
+            if (monthStr.Length==1) monthStr="0"+monthStr;
             string dStr=aDato.Day.ToString();
             if (dStr.Length==1) dStr="0"+dStr;
 
-            return "convert(DateTime, '" + aDato.Year + "-" + aStr + "-" + dStr + sTid + "', 121)";
+            return "convert(DateTime, '" + aDato.Year + "-" + monthStr + "-" + dStr + sTid + "', 121)";
         }
 
         public static string MakeDbDateTimeStr( DateTime aDato )
@@ -85,15 +85,15 @@ namespace SqlRunner
             if ( mStr.Length < 2 ) mStr= "0" + mStr;
             string sTid=  " " + hStr + ":" + mStr + ":00.000";
 
-            string aStr=aDato.Month.ToString();
-            if (aStr.Length==1) aStr="0"+aStr;
+            string monthStr=aDato.Month.ToString();
+            if (monthStr.Length==1) monthStr="0"+monthStr;
             string dStr=aDato.Day.ToString();
             if (dStr.Length==1) dStr="0"+dStr;
             string aar= aDato.Year.ToString();
             if ( aDato.Year < 1899 ) aar="1899";  // Min SqlDato
             while ( aar.Length < 4 ) aar = "0" + aar;
 
-            return "convert(DateTime, '" + aar + "-" + aStr + "-" + dStr + sTid + "', 121)";
+            return "convert(DateTime, '" + aar + "-" + monthStr + "-" + dStr + sTid + "', 121)";
 
         }
         public void Commit()
