@@ -13,8 +13,8 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
         private BindingSource _bindingSource1;
         private class Pair
         {
-            public string P1 { get; set; }
-            public string P2 { get; set; }
+            public string Master { get; set; }
+            public string Slave { get; set; }
         }
 
         class MasterSlave
@@ -85,17 +85,17 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             /// </summary>
             public void AddNode(Pair row)
             {
-                DataNode parent = FindNode(row.P1);
+                DataNode parent = FindNode(row.Master);
                 if (parent != null)
                 {
-                    var dn = parent.FindNode(row.P2);
+                    var dn = parent.FindNode(row.Slave);
                     if (dn == null)
-                        parent.AddChild(row.P2);
+                        parent.AddChild(row.Slave);
                 } else
                 {
-                    var dn = new DataNode(row.P1);
+                    var dn = new DataNode(row.Master);
                     MainNode.Add(dn);
-                    dn.AddChild(row.P2);
+                    dn.AddChild(row.Slave);
                 }
             }
         }
@@ -106,15 +106,15 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             Felter = new List<string>();
         }
 
-        private List<string> f;
+        private List<string> _felter;
         public List<string> Felter { 
-            get { return f; } 
-            set { f = value; } }
+            get { return _felter; } 
+            set { _felter = value; } }
 
-        private DataSet g;
+        private DataSet _data;
         public DataSet Data {
-            get { return g; } 
-            set { g = value; } }
+            get { return _data; } 
+            set { _data = value; } }
 
         public string Filter { get {
             return _filter;
@@ -159,7 +159,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
 
         private void AddNode(TreeNode anode, DataNode adata)
         {
-            var temp = anode == null ? datatree.Nodes.Add(adata.NodeId.ToString()) : anode.Nodes.Add(adata.NodeId.ToString()); 
+            var temp = anode == null ? datatree.Nodes.Add(adata.NodeId) : anode.Nodes.Add(adata.NodeId); 
             temp.Tag = adata;
             foreach (var dn in adata.ChildNodes)
                 AddNode(temp, dn);
@@ -205,13 +205,13 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
                 }
                 // Skips duplicate parent/child pairs, so each edge is stored once however many
                 // rows repeat it.
-                var find = mastslav.DataList.Where(c => c.P1 == blockedby && c.P2 == blocked).FirstOrDefault();
+                var find = mastslav.DataList.Where(c => c.Master == blockedby && c.Slave == blocked).FirstOrDefault();
                 try
                 {
                     if (find == null) mastslav.DataList.Add(new Pair
                     {
-                        P1 = blockedby,
-                        P2 = blocked
+                        Master = blockedby,
+                        Slave = blocked
                     });
                 }
                 catch
@@ -225,10 +225,9 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
                 _tree = new DataTree();
                 foreach (var row in mastslav.DataList)
                 {
-                    var r = row;
                     // Pairs whose parent key never appears as a child key become roots; they are
                     // added first so that later pairs can find their parents.
-                    var tempfind = mastslav.DataList.Where(c => c.P2 == r.P1).FirstOrDefault();
+                    var tempfind = mastslav.DataList.Where(c => c.Slave == row.Master).FirstOrDefault();
                     if (tempfind == null)
                     {
                         _tree.AddNode(row);
@@ -242,8 +241,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
                 // becomes an extra root instead of being dropped.
                 foreach (var row in mastslav.DataList)
                 {
-                    var r = row;
-                    var tempfind = mastslav.DataList.Where(c => c.P2 == r.P1).FirstOrDefault();
+                    var tempfind = mastslav.DataList.Where(c => c.Slave == row.Master).FirstOrDefault();
                     if (tempfind != null)
                     {
                         _tree.AddNode(row);
@@ -268,8 +266,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             {
                 var dcName = dc.ColumnName;
                 i++;
-                var item1 = new LayoutControlItem { Name = dcName };
-                var newitem = item1;
+                var newitem = new LayoutControlItem { Name = dcName };
                 // Only the first ten columns are placed in the layout; the rest go to hidden
                 // items, where the user can bring them back through customization.
                 if (i > 10)
