@@ -44,7 +44,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
             get { return sqlListe; }
             set { sqlListe = value; _StdListeRapport = null; }
         }
-        private void Ensurestdlstrap()
+        private void EnsureStdListeRapport()
         {
             if (_StdListeRapport == null)
                 _StdListeRapport = new StdListeRapport(SqlListe);
@@ -53,7 +53,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
         private void visudskriftbtn_Click(object sender, EventArgs e)
         {
             if (SqlListe == null) return;
-            Ensurestdlstrap();
+            EnsureStdListeRapport();
             // The checkbox state decides whether groups are expanded in the output.
             _StdListeRapport.Preview(udvidgrp.Checked);
             // Row auto-height is switched off after each preview or print, whatever it was before.
@@ -62,14 +62,14 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
         private void udskrivbtn_Click(object sender, EventArgs e)
         {
             if (SqlListe == null) return;
-            Ensurestdlstrap();
+            EnsureStdListeRapport();
             _StdListeRapport.Print(udvidgrp.Checked);
             SqlListe.DataGridView.OptionsView.RowAutoHeight = false;
         }
         private void opsaetningbtn_Click(object sender, EventArgs e)
         {
             if (SqlListe == null) return;
-            Ensurestdlstrap();
+            EnsureStdListeRapport();
             _StdListeRapport.PageSetup();
         }
     }
