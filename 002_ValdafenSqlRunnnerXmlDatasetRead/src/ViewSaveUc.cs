@@ -92,7 +92,7 @@ namespace Valdafen.SqlRunnner.XmlDatasetReader
         /// </summary>
         private void OpscbKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 ChoosebtnClick(sender, e);
             }
